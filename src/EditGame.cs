@@ -62,8 +62,12 @@ namespace Poker_Tracker
             int currentRow = 0;
             foreach (DataRow row in foundRows)
             {
+                // now add each player to the table
+                this.dgvEditGame.Rows.Add();
+
                 // we also need a drop down box for the knocked out by combo box since you can update who you are knocked out by
-                DataGridViewComboBoxCell knockedOutByCell = new DataGridViewComboBoxCell();
+                // Mono inserts rather than replaces a cell set by column name, so the row's own combo cell takes the items.
+                DataGridViewComboBoxCell knockedOutByCell = (DataGridViewComboBoxCell)this.dgvEditGame.Rows[currentRow].Cells["KnockedOutBy"];
                 // init combo box with an empty item
                 knockedOutByCell.Items.Add("");
                 // now add the rest of the players minus the current player to the list
@@ -75,13 +79,7 @@ namespace Poker_Tracker
                     }
                 }
 
-                // now add each player to the table
-                this.dgvEditGame.Rows.Add();
-
                 this.dgvEditGame.Rows[currentRow].Cells["Player"].Value = row["Player"];
-                // The per-row cell must replace the default cell before Value is set. Otherwise
-                // the value is held by a combo cell that has none of these players in its items.
-                this.dgvEditGame.Rows[currentRow].Cells["KnockedOutBy"] = knockedOutByCell;
                 this.dgvEditGame.Rows[currentRow].Cells["KnockedOutBy"].Value = row["KnockedOutBy"];
                 this.dgvEditGame.Rows[currentRow].Cells["KnockedOutTime"].Value = row["KnockedOutTime"];
                 this.dgvEditGame.Rows[currentRow].Cells["MoneyWonLost"].Value = row["MoneyWonLost"];
@@ -185,8 +183,12 @@ namespace Poker_Tracker
 
                 string rowKO = this.dgvEditGame.Rows[i].Cells["KnockedOutTime"].Value.ToString();
                 // Stored as yyyy-MM-dd HH:mm:ss, e.g. "3/14/2015 9:05:00 PM" becomes "2015-03-14
-                // 21:05:00" under a US culture. Text in this form sorts in time order.
-                rowKO = DateTime.Parse(rowKO).ToString("yyyy-MM-dd HH:mm:ss");
+                // 21:05:00" under a US culture. Text in this form sorts in time order. A blank time
+                // (a player still in) is saved blank.
+                if (rowKO != "")
+                {
+                    rowKO = DateTime.Parse(rowKO).ToString("yyyy-MM-dd HH:mm:ss");
+                }
                 string rowMoney = this.dgvEditGame.Rows[i].Cells["moneyWonLost"].Value.ToString();
                 string rowPlayerID = this.dgvEditGame.Rows[i].Cells["PlayerID"].Value.ToString();
 

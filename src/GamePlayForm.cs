@@ -224,7 +224,7 @@ namespace Poker_Tracker
         private void btnEndGame_Click(object sender, EventArgs e)
         {
            // Without KO recording the game and its player details are deleted rather than sent to
-           // the GameOver dialog.
+           // the results window.
            if (recordKOs)
             {
                 DialogResult ret = MessageBox.Show("Are you sure you want to end this game?", "Continue?", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -232,7 +232,7 @@ namespace Poker_Tracker
                 {
                     // Must be set before Close, or GamePlayForm_FormClosing cancels the close.
                     endGamePressed = true;
-                    GameOver dialog = new GameOver(gameID);
+                    EditGame dialog = new EditGame(gameID);
                     dialog.Show();
                     Close();
                 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
 using System.IO;
@@ -97,6 +98,33 @@ namespace Poker_Tracker
         }
 
 
+        // select with the values as parameters
+        public DataTable Select(string thisQuery, Dictionary<String, Object> parameters)
+        {
+            DataTable returntable = new DataTable();
+
+            using (SQLiteConnection sConn = new SQLiteConnection(connectionString))
+            {
+                using (SQLiteCommand sComm = new SQLiteCommand(thisQuery, sConn))
+                {
+                    foreach (KeyValuePair<String, Object> parameter in parameters)
+                    {
+                        sComm.Parameters.AddWithValue(parameter.Key, parameter.Value);
+                    }
+                    sConn.Open();
+
+                    DataSet thisDataSet = new DataSet();
+                    thisDataSet.EnforceConstraints = false;
+                    new SQLiteDataAdapter(sComm).Fill(thisDataSet);
+                    returntable = thisDataSet.Tables[0];
+
+                    sConn.Close();
+                }
+            }
+
+            return returntable;
+        }
+
         // select single record
         public string SelectSingle(string thisQuery)
         {
@@ -159,6 +187,22 @@ namespace Poker_Tracker
             using (SQLiteConnection sConn = new SQLiteConnection(connectionString))
             {
                     SQLiteCommand sComm = new SQLiteCommand(query, sConn);
+                    sConn.Open();
+                    sComm.ExecuteNonQuery();
+                    sConn.Close();
+
+            }
+        }
+
+        public void Update(String query, Dictionary<String, Object> parameters)
+        {
+            using (SQLiteConnection sConn = new SQLiteConnection(connectionString))
+            {
+                    SQLiteCommand sComm = new SQLiteCommand(query, sConn);
+                    foreach (KeyValuePair<String, Object> parameter in parameters)
+                    {
+                        sComm.Parameters.AddWithValue(parameter.Key, parameter.Value);
+                    }
                     sConn.Open();
                     sComm.ExecuteNonQuery();
                     sConn.Close();
