@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using static Poker_Tracker.Tests.TestGame;
@@ -118,7 +119,7 @@ namespace Poker_Tracker.Tests
             WhenOpen("EditGame", results =>
             {
                 resultsOpenAfterClockClosed = clock.IsDisposed;
-                results.Close();
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Close();
             });
 
             Program.Run(clock);
