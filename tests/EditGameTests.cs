@@ -17,13 +17,6 @@ namespace Poker_Tracker.Tests
             return results;
         }
 
-        private static List<string> Column(DataGridView grid, string column)
-        {
-            List<string> values = new List<string>();
-            foreach (DataGridViewRow row in grid.Rows) values.Add(row.Cells[column].Value.ToString());
-            return values;
-        }
-
         private static string Row(int playerID)
         {
             return DatabaseManager.Database.SelectSingle("SELECT KnockedOutTime || '|' || KnockedOutBy || '|' || MoneyWonLost || '|' || FinishPosition " +

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -10,18 +9,11 @@ namespace Poker_Tracker.Tests
 {
     public class GamePlayFormTests : FormTest
     {
-        private static GamePlayForm Open()
-        {
-            GamePlayForm clock = new GamePlayForm(1);
-            clock.Show();
-            return clock;
-        }
-
         [Fact]
         public void PlayOpensTheClockAtTheGamesTimeAndBlinds()
         {
             NewDatabase(minutes: 15, startingBigBlind: 5);
-            GamePlayForm clock = Open();
+            GamePlayForm clock = OpenClock();
             Assert.Equal("15:00", Text(clock, "txtClock"));
             Assert.Equal("$2.5 / $5", Text(clock, "lblCurrentBlinds"));
             Assert.Equal("$5 / $10", Text(clock, "lblNextBlinds"));
@@ -34,7 +26,7 @@ namespace Poker_Tracker.Tests
         public void ClockCountsDownOnceASecond()
         {
             NewDatabase(minutes: 15);
-            GamePlayForm clock = Open();
+            GamePlayForm clock = OpenClock();
             Assert.Equal(1000, Get<Timer>(clock, "GameTimer").Interval);
             Assert.True(WaitFor(() => Text(clock, "txtClock") == "14:59"));
         }
@@ -43,7 +35,7 @@ namespace Poker_Tracker.Tests
         public void LevelEndDoublesTheBlindsAndRestartsUntilTheMaximum()
         {
             NewDatabase(minutes: 1, startingBigBlind: 5, maxBlind: 20);
-            GamePlayForm clock = Open();
+            GamePlayForm clock = OpenClock();
             Get<Timer>(clock, "GameTimer").Stop();
             Tick(clock, 59);
             Assert.Equal("01", Text(clock, "txtClock"));
@@ -62,7 +54,7 @@ namespace Poker_Tracker.Tests
         public void PauseAndContinue()
         {
             NewDatabase();
-            GamePlayForm clock = Open();
+            GamePlayForm clock = OpenClock();
             Click(clock, "btnStopStart");
             Assert.False(Get<Timer>(clock, "GameTimer").Enabled);
             Assert.Equal("Game Paused", Text(clock, "txtGameStatus"));
@@ -78,7 +70,7 @@ namespace Poker_Tracker.Tests
         public void DoubleAndHalfTheBlindsKeepThePause()
         {
             NewDatabase(startingBigBlind: 5);
-            GamePlayForm clock = Open();
+            GamePlayForm clock = OpenClock();
             Click(clock, "btnDoubleBlinds");
             Assert.Equal("$5 / $10", Text(clock, "lblCurrentBlinds"));
             Assert.Equal("$10 / $20", Text(clock, "lblNextBlinds"));
@@ -95,7 +87,7 @@ namespace Poker_Tracker.Tests
         public void ResetRestartsTheLevel()
         {
             NewDatabase(minutes: 15);
-            GamePlayForm clock = Open();
+            GamePlayForm clock = OpenClock();
             Tick(clock, 5);
             Assert.Equal("14:55", Text(clock, "txtClock"));
             Click(clock, "btnReset");
@@ -133,7 +125,7 @@ namespace Poker_Tracker.Tests
         public void EndGameWithoutKnockoutsDeletesTheGame()
         {
             NewDatabase();
-            GamePlayForm clock = Open();
+            GamePlayForm clock = OpenClock();
             Click(clock, "btnEndGame");
             Assert.True(clock.IsDisposed);
             Assert.Equal("0", DatabaseManager.Database.SelectSingle("SELECT COUNT(*) FROM Games"));
@@ -144,7 +136,7 @@ namespace Poker_Tracker.Tests
         public void ClosingTheClockAnyOtherWayIsRefused()
         {
             NewDatabase();
-            GamePlayForm clock = Open();
+            GamePlayForm clock = OpenClock();
             List<string> said = AnswerMessageBox("OK");
             clock.Close();
             Assert.Equal(new[] { "Press the End Game button to end the game" }, said);

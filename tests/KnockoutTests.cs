@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Data;
 using System.Windows.Forms;
 using Xunit;
 using static Poker_Tracker.Tests.TestGame;
@@ -13,12 +12,11 @@ namespace Poker_Tracker.Tests
             return DatabaseManager.Database.SelectSingle(query);
         }
 
-        [Fact]
-        public void KnockoutIsStoredAndDoublesAndResetsOnTheNextTick()
+        // Ten seconds into the level, Archer knocks Cole out; then the clock ticks once.
+        private static GamePlayForm KnockOutCole(string options)
         {
-            NewDatabase(options: "1, 1, 1", minutes: 15, startingBigBlind: 5);
-            GamePlayForm clock = new GamePlayForm(1);
-            clock.Show();
+            NewDatabase(options: options, minutes: 15, startingBigBlind: 5);
+            GamePlayForm clock = OpenClock();
             Tick(clock, 10);
             WhenOpen("EliminatedPlayer", dialog =>
             {
@@ -27,13 +25,18 @@ namespace Poker_Tracker.Tests
                 Click(dialog, "btnOK");
             });
             Click(clock, "BtnKnockOut");
+            Tick(clock);
+            return clock;
+        }
 
+        [Fact]
+        public void KnockoutIsStoredAndDoublesAndResetsOnTheNextTick()
+        {
+            GamePlayForm clock = KnockOutCole("1, 1, 1");
             Assert.Equal("1", Single("SELECT KnockedOutBy FROM PlayerGameDetails WHERE PlayerID = 3"));
             Assert.Matches(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d$", Single("SELECT KnockedOutTime FROM PlayerGameDetails WHERE PlayerID = 3"));
             Assert.Equal("3", Single("SELECT FinishPosition FROM PlayerGameDetails WHERE PlayerID = 3"));
             Assert.Equal("1", Single("SELECT FinishPosition FROM PlayerGameDetails WHERE PlayerID = 1"));
-
-            Tick(clock);
             Assert.Equal("15:00", Text(clock, "txtClock"));
             Assert.Equal("$5 / $10", Text(clock, "lblCurrentBlinds"));
         }
@@ -41,17 +44,7 @@ namespace Poker_Tracker.Tests
         [Fact]
         public void KnockoutWithTheOptionsOffLeavesBlindsAndClock()
         {
-            NewDatabase(options: "0, 1, 0", minutes: 15, startingBigBlind: 5);
-            GamePlayForm clock = new GamePlayForm(1);
-            clock.Show();
-            Tick(clock, 10);
-            WhenOpen("EliminatedPlayer", dialog =>
-            {
-                Choose(dialog, "cmbPlayer", "Cole, Cat");
-                Click(dialog, "btnOK");
-            });
-            Click(clock, "BtnKnockOut");
-            Tick(clock);
+            GamePlayForm clock = KnockOutCole("0, 1, 0");
             Assert.Equal("14:49", Text(clock, "txtClock"));
             Assert.Equal("$2.5 / $5", Text(clock, "lblCurrentBlinds"));
         }
@@ -93,16 +86,15 @@ namespace Poker_Tracker.Tests
         {
             NewDatabase(options: "0, 1, 0");
             DatabaseManager.Database.Update("UPDATE PlayerGameDetails SET KnockedOutTime = '2026-12-15 20:00:00', KnockedOutBy = 1 WHERE PlayerID = 2");
-            GamePlayForm clock = new GamePlayForm(1);
-            clock.Show();
+            GamePlayForm clock = OpenClock();
             Form live = OpenForm("InGameLiveView");
             DataGridView grid = Get<DataGridView>(live, "dgvPlayers");
-            Assert.Equal(new[] { "Archer, Ann", "Cole, Cat", "Baker, Bob" }, Column(grid, 0));
-            Assert.Equal(new[] { "", "", "Archer, Ann" }, Column(grid, 1));
-            Assert.Equal(new[] { "", "", "2026-12-15 20:00:00" }, Column(grid, 2));
+            Assert.Equal(new[] { "Archer, Ann", "Cole, Cat", "Baker, Bob" }, Column(grid, "Player"));
+            Assert.Equal(new[] { "", "", "Archer, Ann" }, Column(grid, "Knocked Out By"));
+            Assert.Equal(new[] { "", "", "2026-12-15 20:00:00" }, Column(grid, "Knocked Out Time"));
 
             DatabaseManager.Database.Update("UPDATE PlayerGameDetails SET KnockedOutTime = '2026-12-15 20:30:00', KnockedOutBy = 1 WHERE PlayerID = 3");
-            Assert.True(WaitFor(() => Column(grid, 0)[1] == "Cole, Cat" && Column(grid, 1)[1] == "Archer, Ann"));
+            Assert.True(WaitFor(() => Column(grid, "Player")[1] == "Cole, Cat" && Column(grid, "Knocked Out By")[1] == "Archer, Ann"));
 
             Click(live, "btnGameOver");
             Assert.True(clock.IsDisposed);
@@ -110,13 +102,6 @@ namespace Poker_Tracker.Tests
             Form results = OpenForm("EditGame");
             Assert.NotNull(results);
             results.Close();
-        }
-
-        private static List<string> Column(DataGridView grid, int column)
-        {
-            List<string> values = new List<string>();
-            foreach (DataGridViewRow row in grid.Rows) values.Add(row.Cells[column].Value.ToString());
-            return values;
         }
     }
 }

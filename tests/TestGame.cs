@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Poker_Tracker;
 using Xunit;
 
 // The forms share one X display and one message loop, so the tests run one at a time.
@@ -35,6 +34,13 @@ namespace Poker_Tracker.Tests
             return path;
         }
 
+        public static GamePlayForm OpenClock()
+        {
+            GamePlayForm clock = new GamePlayForm(1);
+            clock.Show();
+            return clock;
+        }
+
         public static T Get<T>(object form, string name)
         {
             return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
@@ -43,6 +49,13 @@ namespace Poker_Tracker.Tests
         public static string Text(Form form, string control)
         {
             return Get<Control>(form, control).Text;
+        }
+
+        public static List<string> Column(DataGridView grid, string column)
+        {
+            List<string> values = new List<string>();
+            foreach (DataGridViewRow row in grid.Rows) values.Add(row.Cells[column].Value.ToString());
+            return values;
         }
 
         public static void Click(Form form, string button)
