@@ -101,7 +101,9 @@ namespace Poker_Tracker
         // select with the values as parameters
         public DataTable Select(string thisQuery, Dictionary<String, Object> parameters)
         {
-            DataTable returntable = new DataTable();
+            DataSet thisDataSet = new DataSet();
+            // Constraints are off as in Select above.
+            thisDataSet.EnforceConstraints = false;
 
             using (SQLiteConnection sConn = new SQLiteConnection(connectionString))
             {
@@ -112,17 +114,12 @@ namespace Poker_Tracker
                         sComm.Parameters.AddWithValue(parameter.Key, parameter.Value);
                     }
                     sConn.Open();
-
-                    DataSet thisDataSet = new DataSet();
-                    thisDataSet.EnforceConstraints = false;
                     new SQLiteDataAdapter(sComm).Fill(thisDataSet);
-                    returntable = thisDataSet.Tables[0];
-
                     sConn.Close();
                 }
             }
 
-            return returntable;
+            return thisDataSet.Tables[0];
         }
 
         // select single record
