@@ -10,6 +10,7 @@ namespace Poker_Tracker
             {
                 components.Dispose();
             }
+            InGameLiveView.eventGameOverPressed -= new gameOverPressedHandler(gameOverPressed);
             base.Dispose(disposing);
         }
 

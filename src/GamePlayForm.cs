@@ -218,6 +218,7 @@ namespace Poker_Tracker
         {
             EliminatedPlayer dialog = new EliminatedPlayer(gameID);
             dialog.ShowDialog();
+            dialog.Dispose();
             playerEliminated = true;
         }
 
