@@ -61,7 +61,7 @@ namespace Poker_Tracker
             }
 
             Dictionary<String, Object> parameters = new Dictionary<String, Object>();
-            parameters.Add("@knockedOutTime", DatabaseManager.Database.formateDateAsString(DateTime.Now));
+            parameters.Add("@knockedOutTime", DatabaseManager.Database.formatDateAsString(DateTime.Now));
             parameters.Add("@knockedOutBy", this.cmbKnockedOutBy.SelectedItem == null ? DBNull.Value : ((DataRowView)this.cmbKnockedOutBy.SelectedItem)["PlayerID"]);
             parameters.Add("@gameID", this.gameID);
             parameters.Add("@playerID", ((DataRowView)this.cmbPlayer.SelectedItem)["PlayerID"]);

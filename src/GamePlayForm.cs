@@ -178,7 +178,7 @@ namespace Poker_Tracker
         /// Formats seconds without leading zeros on the first field. Examples: 45 -&gt; "45", 65
         /// -&gt; "1:05", 3605 -&gt; "1:00:05".
         /// </summary>
-        private string GetClockString(int timeInSecods)
+        private string GetClockString(int timeInSeconds)
         {
             int hrs;
             int mins;
@@ -188,9 +188,9 @@ namespace Poker_Tracker
             string minStr = "";
             string secStr = "";
 
-            hrs = timeInSecods / (60 * 60);
-            mins = (timeInSecods - (hrs * 60 * 60)) / 60;
-            secs = (timeInSecods) % 60;
+            hrs = timeInSeconds / (60 * 60);
+            mins = (timeInSeconds - (hrs * 60 * 60)) / 60;
+            secs = (timeInSeconds) % 60;
 
             if (hrs > 0)
             {

@@ -20,7 +20,7 @@ namespace Poker_Tracker
         void Update(String query);
         void Update(String query, Dictionary<String, Object> parameters);
         void UpdateImage(String query, String fieldname, Byte[] image);
-        String formateDateAsString(DateTime inputDate);
+        String formatDateAsString(DateTime inputDate);
         void Delete(String thisQuery);
     }
 }

@@ -38,7 +38,7 @@ namespace Poker_Tracker
         }
         #endregion
 
-        #region doesDatabaseExit
+        #region doesDatabaseExist
         public bool doesDatabaseExist (String connectionString)
         {
             // Treats whatever remains after removing "Data Source=" as a file path, e.g. "Data
@@ -230,7 +230,7 @@ namespace Poker_Tracker
         #endregion
 
         #region formatDateAsString
-        public String formateDateAsString (DateTime inputDate)
+        public String formatDateAsString (DateTime inputDate)
         {
             String dateString = "";
 

@@ -32,7 +32,7 @@ namespace Poker_Tracker.Tests
             db.Delete("DELETE FROM Players WHERE ID = 3");
             Assert.Equal("2", db.SelectSingle("SELECT COUNT(*) FROM Players"));
 
-            Assert.Equal("2015-03-14 21:05:00", db.formateDateAsString(new DateTime(2015, 3, 14, 21, 5, 0)));
+            Assert.Equal("2015-03-14 21:05:00", db.formatDateAsString(new DateTime(2015, 3, 14, 21, 5, 0)));
         }
 
         [Fact]
