@@ -127,10 +127,10 @@ namespace Poker_Tracker
             // money must be integer
             else if (columnHeader.Equals("Money Won/Lost"))
             {
-                int tryintParseInt = 0;
+                int amount = 0;
                 // Empty text fails TryParse, so unlike the time column, a blank amount is
                 // rejected.
-                if (!int.TryParse(e.FormattedValue.ToString(), out tryintParseInt))
+                if (!int.TryParse(e.FormattedValue.ToString(), out amount))
                 {
                     MessageBox.Show("Amount entered is not valid. \n\rMust be an integer.");
                     this.dgvEditGame.Columns[e.ColumnIndex].Selected = true;
@@ -189,7 +189,7 @@ namespace Poker_Tracker
                 {
                     rowKO = DateTime.Parse(rowKO).ToString("yyyy-MM-dd HH:mm:ss");
                 }
-                string rowMoney = this.dgvEditGame.Rows[i].Cells["moneyWonLost"].Value.ToString();
+                string rowMoney = this.dgvEditGame.Rows[i].Cells["MoneyWonLost"].Value.ToString();
                 string rowPlayerID = this.dgvEditGame.Rows[i].Cells["PlayerID"].Value.ToString();
 
                 // Stays empty when no player is chosen or no row matches, so KnockedOutBy is saved

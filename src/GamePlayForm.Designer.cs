@@ -44,7 +44,7 @@ namespace Poker_Tracker
             // 
             this.GameTimer.Enabled = true;
             this.GameTimer.Interval = 1000;
-            this.GameTimer.Tick += new System.EventHandler(this.timer1_Tick);
+            this.GameTimer.Tick += new System.EventHandler(this.GameTimer_Tick);
             // 
             // txtClock
             // 

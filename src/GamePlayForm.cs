@@ -54,7 +54,7 @@ namespace Poker_Tracker
         /// Ticks once a second (Interval 1000). Time expiry always buzzes, doubles the blinds and
         /// restarts the level; a knockout doubles or resets only when its setting is on.
         /// </summary>
-        private void timer1_Tick(object sender, EventArgs e)
+        private void GameTimer_Tick(object sender, EventArgs e)
         {
             // Close only requests a close; the rest of this tick still runs, so the countdown and
             // blind checks happen once more.
@@ -275,11 +275,11 @@ namespace Poker_Tracker
             // Shrinks the form while the live view is open; the closed handler restores the height
             // to 439.
             this.Height = 300;
-            dialog.FormClosed += new FormClosedEventHandler(aInGameLiveView_FormClosed); 
+            dialog.FormClosed += new FormClosedEventHandler(InGameLiveView_FormClosed); 
             dialog.Show();
         }
 
-        private void aInGameLiveView_FormClosed(object sender, EventArgs e)
+        private void InGameLiveView_FormClosed(object sender, EventArgs e)
         {
             this.Height = 439;
         }

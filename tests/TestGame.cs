@@ -76,7 +76,7 @@ namespace Poker_Tracker.Tests
         {
             for (int i = 0; i < times; i++)
             {
-                typeof(GamePlayForm).GetMethod("timer1_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(clock, new object[] { null, EventArgs.Empty });
+                typeof(GamePlayForm).GetMethod("GameTimer_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(clock, new object[] { null, EventArgs.Empty });
             }
         }
 
