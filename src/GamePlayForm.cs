@@ -141,7 +141,7 @@ namespace Poker_Tracker
             smallBlind = 5;
             maxBlind = 5;
             // BlindsDoubleTime is stored in minutes; e.g. 15 becomes 900 seconds.
-            intStartTime = (int.Parse(dt.Rows[0]["BlindsDoubleTime"].ToString())) * 60;
+            intStartTime = int.Parse(dt.Rows[0]["BlindsDoubleTime"].ToString()) * 60;
             intCurrentTime = intStartTime;
             bigBlind = float.Parse(dt.Rows[0]["StartingBigBlind"].ToString());
             smallBlind = bigBlind / 2;
@@ -190,7 +190,7 @@ namespace Poker_Tracker
 
             hrs = timeInSeconds / (60 * 60);
             mins = (timeInSeconds - (hrs * 60 * 60)) / 60;
-            secs = (timeInSeconds) % 60;
+            secs = timeInSeconds % 60;
 
             if (hrs > 0)
             {

@@ -67,7 +67,7 @@ namespace Poker_Tracker
             using (SQLiteConnection sConn = new SQLiteConnection(connectionString))
             {
 
-                using (SQLiteCommand sComm = new SQLiteCommand(thisQuery.ToString(), sConn))
+                using (SQLiteCommand sComm = new SQLiteCommand(thisQuery, sConn))
                     {
                         sConn.Open();
                         SQLiteDataAdapter myDA;
@@ -131,7 +131,7 @@ namespace Poker_Tracker
             using (SQLiteConnection sConn = new SQLiteConnection(connectionString))
             {
 
-                using (SQLiteCommand sComm = new SQLiteCommand(thisQuery.ToString(), sConn))
+                using (SQLiteCommand sComm = new SQLiteCommand(thisQuery, sConn))
                 {
                     sConn.Open();
 
@@ -254,12 +254,11 @@ namespace Poker_Tracker
         //-----------------------
         public void Delete(String thisQuery)
         {
-            DataTable returntable = new DataTable();
             // create query
             using (SQLiteConnection sConn = new SQLiteConnection(connectionString))
             {
 
-                SQLiteCommand sComm = new SQLiteCommand(thisQuery.ToString(), sConn);
+                SQLiteCommand sComm = new SQLiteCommand(thisQuery, sConn);
                 sConn.Open();
                 sComm.ExecuteNonQuery();
                 sConn.Close();
